@@ -65,10 +65,14 @@ public sealed class WebForm
         await SendAsync(new HttpRequestMessage(HttpMethod.Post, url) { Content = new FormUrlEncodedContent(fields) });
     }
 
+    /// <summary>Sends the request; a redirect leaves the page as it was, as going back to it would.</summary>
     private async Task SendAsync(HttpRequestMessage request)
     {
         Response = await client.SendAsync(request);
-        Html = await Response.Content.ReadAsStringAsync();
+        if ((int)Response.StatusCode / 100 != 3)
+        {
+            Html = await Response.Content.ReadAsStringAsync();
+        }
     }
 
     /// <summary>The values a browser would post: enabled inputs and the selected option of each select.</summary>
@@ -97,7 +101,7 @@ public sealed class WebForm
 
     public bool IsDisabled(string id)
     {
-        return Regex.IsMatch(Html, $"<[^>]* id=\"{id}\"[^>]* disabled=\"disabled\"");
+        return Regex.Match(Html, $"<[^>]* id=\"{id}\"[^>]*>").Value.Contains(" disabled=\"disabled\"");
     }
 
     /// <summary>The text of the page's message, empty when it shows none.</summary>
