@@ -382,6 +382,7 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
             if (ddlReportOf.SelectedValue.ToUpper() == "FMS AUDIT")
             {
                 vsFMSAUDITDataSet = InformationManager.GetAuditReportDetails(vsMasterID, this.ddlReportOf.SelectedValue);
+                pnlFMSAUDIT.Visible = true;
                 if (vsFMSAUDITDataSet != null && vsFMSAUDITDataSet.Tables.Count > 0 && vsFMSAUDITDataSet.Tables[0].Rows.Count > 0)
                 {
                     grdFMSAUDIT.DataSource = vsFMSAUDITDataSet;
@@ -396,6 +397,7 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
             else if (ddlReportOf.SelectedValue.ToUpper() == "SUPERVISOR AUDIT")
             {
                 vsSUPERVISORAUDITDataSet = InformationManager.GetAuditReportDetails(vsMasterID, this.ddlReportOf.SelectedValue);
+                pnlSUPERVISORAUDIT.Visible = true;
                 if (vsSUPERVISORAUDITDataSet != null && vsSUPERVISORAUDITDataSet.Tables.Count > 0 && vsSUPERVISORAUDITDataSet.Tables[0].Rows.Count > 0)
                 {
                     grdSUPERVISORAUDIT.DataSource = vsSUPERVISORAUDITDataSet;
@@ -410,6 +412,7 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
             else if (ddlReportOf.SelectedValue.ToUpper() == "VIRTUAL AUDIT")
             {
                 vsVIRTUALAUDITDataSet = InformationManager.GetAuditReportDetails(vsMasterID, this.ddlReportOf.SelectedValue);
+                pnlVIRTUALAUDIT.Visible = true;
                 if (vsVIRTUALAUDITDataSet != null && vsVIRTUALAUDITDataSet.Tables.Count > 0 && vsVIRTUALAUDITDataSet.Tables[0].Rows.Count > 0)
                 {
                     grdVIRTUALAUDIT.DataSource = vsVIRTUALAUDITDataSet;
