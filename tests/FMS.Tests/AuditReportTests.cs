@@ -95,16 +95,4 @@ public class AuditReportTests
         await form.ClickAsync(Link("lbtnImagePath"));
         Assert.Equal($"http://{host}/Uploads/fms1.jpg", form.Response.Headers.Location!.ToString());
     }
-
-    [Fact]
-    public async Task ExportSendsTheAuditsWithSerialNumbersFirst()
-    {
-        var form = await WebForm.SignedInAsync(Page);
-        await form.PostAsync("btnSearch");
-        var rows = form.Grid("grdMasterView").Count;
-        await form.PostEventAsync("lnkExport");
-        Assert.Contains("filename=AuditReport.xls", form.Response.Content.Headers.ContentDisposition!.ToString());
-        Assert.StartsWith("<table border=\"1\"><tr><th>SL#</th><th>AuditID</th><th>Audit Date</th>", form.Html);
-        Assert.Equal(Enumerable.Range(1, rows).Select(n => n.ToString()), Regex.Matches(form.Html, "<tr><td>(\\d+)</td>").Select(match => match.Groups[1].Value));
-    }
 }

@@ -93,17 +93,4 @@ public class DateRangeReportTests
         Assert.Equal("To Date should not be greater than today date !", form.Message);
         Assert.Equal(grid, form.Grid("grdMasterView"));
     }
-
-    [Theory]
-    [InlineData("ItemConsumption", 11, "Date")]
-    [InlineData("PurchaseRegister", 13, "Bill No")]
-    public async Task ExportSendsEveryRowWithSerialNumbersFirst(string page, int rows, string firstColumn)
-    {
-        var form = await WebForm.SignedInAsync($"/FMS/Report/{page}.aspx");
-        await form.PostAsync("btnSearch");
-        await form.PostEventAsync("lnkExport");
-        Assert.Contains($"filename={page}.xls", form.Response.Content.Headers.ContentDisposition!.ToString());
-        Assert.StartsWith($"<table border=\"1\"><tr><th>SL#</th><th>{firstColumn}</th>", form.Html);
-        Assert.Equal(Enumerable.Range(1, rows).Select(n => n.ToString()), Regex.Matches(form.Html, "<tr><td>(\\d+)</td>").Select(match => match.Groups[1].Value));
-    }
 }

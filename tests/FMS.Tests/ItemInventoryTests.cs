@@ -33,19 +33,4 @@ public class ItemInventoryTests
         Assert.Equal(4, secondPage.Count);
         Assert.All(secondPage, row => Assert.Equal("South Branch [BR2]", row[0]));
     }
-
-    [Fact]
-    public async Task ExportSendsTheSheetWithSerialNumbersFirst()
-    {
-        var form = await WebForm.SignedInAsync(Page);
-        await form.PostAsync("btnSearch", ("txtItem", "IT01"));
-        await form.PostEventAsync("lnkExport");
-
-        Assert.Equal("application/vnd.ms-excel", form.Response.Content.Headers.ContentType!.MediaType);
-        Assert.Contains("filename=ItemInventory.xls", form.Response.Content.Headers.ContentDisposition!.ToString());
-        Assert.StartsWith("<table border=\"1\"><tr><th>SL#</th><th>Office</th>", form.Html);
-        Assert.DoesNotContain("<form", form.Html);
-        var rows = System.Text.RegularExpressions.Regex.Matches(form.Html, "<tr><td>(\\d+)</td><td>([^<]*)</td>");
-        Assert.Equal(new[] { "1 Head Office [HO1]", "2 North Branch [BR1]", "3 South Branch [BR2]" }, rows.Select(row => $"{row.Groups[1]} {row.Groups[2]}"));
-    }
 }

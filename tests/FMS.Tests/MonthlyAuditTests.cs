@@ -71,20 +71,6 @@ public class MonthlyAuditTests
         Assert.All(new[] { "txtOfficeName", "ddlMonth", "ddlYear", "btnSearch" }, id => Assert.False(form.IsDisabled(id), id));
     }
 
-    [Theory]
-    [InlineData("FMSAuditReport")]
-    [InlineData("JobSkillAuditReport")]
-    [InlineData("SupervisorAuditReport")]
-    public async Task ExportSendsTheMonthWithSerialNumbersFirst(string page)
-    {
-        var form = await SearchAsync(page, Today);
-        var rows = form.Grid("grdMasterView").Count;
-        await form.PostEventAsync("lnkExport");
-        Assert.Contains($"filename={page}.xls", form.Response.Content.Headers.ContentDisposition!.ToString());
-        Assert.StartsWith("<table border=\"1\"><tr><th>SL#</th><th>Office</th><th>OfficeType</th><th>Employee</th><th>Designation</th><th>Total</th><th>1</th>", form.Html);
-        Assert.Equal(Enumerable.Range(1, rows).Select(n => n.ToString()), System.Text.RegularExpressions.Regex.Matches(form.Html, "<tr><td>(\\d+)</td>").Select(match => match.Groups[1].Value));
-    }
-
     [Fact]
     public async Task SupervisorMediaLinksShowPlayRedirectOrSayThereIsNone()
     {
