@@ -33,8 +33,7 @@ public class MonthlyAuditTests
         Assert.Equal(5 + Today.Day, row.Length);
         Assert.Equal(auditsToday, row[4 + Today.Day]);
         Assert.False(form.IsDisabled(DayLink(form, employee, Today.Day)));
-        var emptyDay = Enumerable.Range(1, Today.Day).First(day => row[4 + day] == "");
-        Assert.True(form.IsDisabled(DayLink(form, employee, emptyDay)));
+        Assert.All(Enumerable.Range(1, Today.Day).Where(day => row[4 + day] == ""), day => Assert.True(form.IsDisabled(DayLink(form, employee, day))));
         Assert.All(new[] { "txtOfficeName", "ddlMonth", "ddlYear", "btnSearch" }, id => Assert.True(form.IsDisabled(id), id));
     }
 
