@@ -60,12 +60,12 @@ public class AuditReportTests
     public async Task CancelClearsAndUnlocksAndViewShowsDetailsAgainAfterIt()
     {
         var form = await WebForm.SignedInAsync(Page);
-        await form.PostAsync("btnSearch", ("ddlReportOf", "SUPERVISOR AUDIT"), ("txtOfficeName", "HO1"));
-        await ViewTodaysAuditAsync(form, "E004");
-        Assert.Equal(2, form.Grid("grdSUPERVISORAUDIT").Count);
+        await form.PostAsync("btnSearch", ("ddlReportOf", "JOB SKILL AUDIT OF WORK"), ("txtOfficeName", "BR1"));
+        await ViewTodaysAuditAsync(form, "E002");
+        Assert.Single(form.Grid("grdJOBSKILLAUDIT"));
 
         await form.PostAsync("btnCancel");
-        Assert.All(new[] { "grdMasterView", "grdFMSAUDIT", "grdSUPERVISORAUDIT", "grdVIRTUALAUDIT" }, grid => Assert.Empty(form.Grid(grid)));
+        Assert.All(new[] { "grdMasterView", "grdFMSAUDIT", "grdSUPERVISORAUDIT", "grdVIRTUALAUDIT", "grdJOBSKILLAUDIT" }, grid => Assert.Empty(form.Grid(grid)));
         var fields = form.Fields();
         Assert.Equal(("FMS AUDIT", "", DateTime.Today.AddMonths(-1).ToString("dd/MM/yyyy"), Today),
             (fields["ddlReportOf"], fields["txtOfficeName"], fields["txtFromDate"], fields["txtToDate"]));

@@ -189,6 +189,10 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
         grdVIRTUALAUDIT.DataSource = null;
         grdVIRTUALAUDIT.DataBind();
 
+        vsJOBSKILLAUDITDataSet = null;
+        grdJOBSKILLAUDIT.DataSource = null;
+        grdJOBSKILLAUDIT.DataBind();
+
         pnlFMSAUDIT.Visible = false;
         pnlSUPERVISORAUDIT.Visible = false;
         pnlVIRTUALAUDIT.Visible = false;
