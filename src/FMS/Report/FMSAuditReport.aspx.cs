@@ -400,7 +400,7 @@ public class FMS_Report_FMSAuditReport : System.Web.UI.Page
                 ExportToExcel.ConvertDtToExcel(dtMaster, "FMSAuditReport", "");
             }
         }
-        catch (Exception) { }
+        catch (Exception ex) { MessageBox.Show(Message.MessageType.Error, ex.Message); }
     }
 
     protected void btnSearch_Click(object sender, EventArgs e)

@@ -146,9 +146,9 @@ public partial class FMS_Report_ItemConsumption : System.Web.UI.Page
                 ExportToExcel.ConvertDtToExcel(dtCopy, "ItemConsumption", "");
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-         
+            MessageBox.Show(Message.MessageType.Error, ex.Message);
         }
     }
 

@@ -113,7 +113,7 @@ public partial class FMS_Report_ItemInventory : System.Web.UI.Page
     }
     /// <summary>
     /// Exports a copy with a 1-based SL# column placed first, leaving the stored table unchanged.
-    /// Failures are ignored without a message.
+    /// Failures are shown in the message box.
     /// </summary>
     protected void lnkExport_Click(object sender, EventArgs e)
     {
@@ -131,9 +131,9 @@ public partial class FMS_Report_ItemInventory : System.Web.UI.Page
                 ExportToExcel.ConvertDtToExcel(DTClone, "ItemInventory", "");
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-
+            MessageBox.Show(Message.MessageType.Errorbox, ex.Message);
         }
     }
     /// <summary>

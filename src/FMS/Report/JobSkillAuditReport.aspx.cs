@@ -427,7 +427,7 @@ public partial class FMS_Report_JobSkillAuditReport : System.Web.UI.Page
     }
     /// <summary>
     /// Exports a copy of the stored table so the SL# column never reaches the ViewState copy used
-    /// for paging. Any failure is swallowed without a message.
+    /// for paging. Any failure is shown in the message box.
     /// </summary>
     protected void lnkExport_Click(object sender, EventArgs e)
     {
@@ -447,9 +447,9 @@ public partial class FMS_Report_JobSkillAuditReport : System.Web.UI.Page
                 ExportToExcel.ConvertDtToExcel(DTClone, "JobSkillAuditReport", "");
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-
+            MessageBox.Show(Message.MessageType.Errorbox, ex.Message);
         }
     }
     /// <summary>

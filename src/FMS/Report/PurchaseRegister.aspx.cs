@@ -152,7 +152,7 @@ public class FMS_Report_PurchaseRegister : System.Web.UI.Page
                 ExportToExcel.ConvertDtToExcel(dtMaster, "PurchaseRegister", "");
             }
         }
-        catch (Exception) { }
+        catch (Exception ex) { MessageBox.Show(Message.MessageType.Error, ex.Message); }
     }
 
     protected void btnSearch_Click(object sender, EventArgs e)

@@ -362,9 +362,9 @@ public partial class FMS_Report_SupervisorAuditReport : System.Web.UI.Page
                 ExportToExcel.ConvertDtToExcel(dtCopy, "SupervisorAuditReport", "");
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-         
+            MessageBox.Show(Message.MessageType.Error, ex.Message);
         }
     }
 
