@@ -447,21 +447,21 @@ public class FMS_Report_FMSAuditReport : System.Web.UI.Page
         {
             LinkButton lbtn = sender as LinkButton;
             // CommandArgument must hold at least four parts, in the form
-            // date|officeType|office|code. Fewer parts cause an IndexOutOfRangeException, which is
+            // date|officeType|office|employee. Fewer parts cause an IndexOutOfRangeException, which is
             // caught below. The date part is read but never used.
-            string[] Arg = lbtn.CommandArgument.ToString().Split('|');
+            string[] Arg = lbtn.CommandArgument.Split('|');
 
             string Date = Arg[0];
             int OfficeType = GenericConversion.ConvertToInt32(Arg[1]);
             string OfficeCode = Helper.GetCode(Arg[2]);
-            Guid OfficeID = PKMaster.GetEmployeeID(Helper.GetCode(Arg[3]));
+            Guid EmployeeID = PKMaster.GetEmployeeID(Helper.GetCode(Arg[3]));
 
             // The detail query uses the month and year dropdowns. This is safe only because they
             // are disabled while the master grid is shown.
             int Month = GenericConversion.ConvertToInt32(ddlMonth.SelectedValue);
             int Year = GenericConversion.ConvertToInt32(ddlYear.SelectedValue);
 
-            vsFMSAUDITDataSet = InformationManager.GetFMSAUDITReportDetail(OfficeCode, OfficeID, OfficeType, Month, Year);
+            vsFMSAUDITDataSet = InformationManager.GetFMSAUDITReportDetail(OfficeCode, EmployeeID, OfficeType, Month, Year);
 
             if (vsFMSAUDITDataSet != null && vsFMSAUDITDataSet.Tables.Count > 0 && vsFMSAUDITDataSet.Tables[0].Rows.Count > 0)
             {

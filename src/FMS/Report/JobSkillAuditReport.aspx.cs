@@ -496,11 +496,11 @@ public partial class FMS_Report_JobSkillAuditReport : System.Web.UI.Page
         try
         {
             LinkButton lnk = sender as LinkButton;
-            string[] strID = lnk.CommandArgument.ToString().Split('|');
-            string Designation = strID[0];
-            int Day = GenericConversion.ConvertToInt32(strID[1]);
-            string officeCode = Helper.GetCode(strID[2]);
-            Guid employeeId = PKMaster.GetEmployeeID(Helper.GetCode(strID[3]));
+            string[] strParts = lnk.CommandArgument.Split('|');
+            string Designation = strParts[0];
+            int Day = GenericConversion.ConvertToInt32(strParts[1]);
+            string officeCode = Helper.GetCode(strParts[2]);
+            Guid employeeId = PKMaster.GetEmployeeID(Helper.GetCode(strParts[3]));
             // Month and year come from the locked lists, so they match the grid the link belongs
             // to.
             int intMonth = GenericConversion.ConvertToInt32(ddlMonth.SelectedValue);

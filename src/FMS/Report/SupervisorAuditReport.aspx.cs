@@ -406,23 +406,22 @@ public partial class FMS_Report_SupervisorAuditReport : System.Web.UI.Page
     {
         try
         {
-            LinkButton lbtnDocumentPath = sender as LinkButton;
-            // The command argument carries four '|'-separated parts: a design code, a threshold,
+            LinkButton lbtnDay = sender as LinkButton;
+            // The command argument carries four '|'-separated parts: a designation, the day,
             // an office and an employee. Fewer than four parts makes the index throw, and the
             // catch reports it.
-            string sConsume = lbtnDocumentPath.CommandArgument.ToString();
-            string[] array = sConsume.Split('|');
+            string[] sParts = lbtnDay.CommandArgument.Split('|');
 
-            string sDesignCode = array[0];
-            int iThresHold = GenericConversion.ConvertToInt32(array[1]);
-            string sOfficeCode = Helper.GetCode(array[2]);
-            Guid iEmployeeID = PKMaster.GetEmployeeID(Helper.GetCode(array[3]));
+            string sDesignation = sParts[0];
+            int iDay = GenericConversion.ConvertToInt32(sParts[1]);
+            string sOfficeCode = Helper.GetCode(sParts[2]);
+            Guid employeeID = PKMaster.GetEmployeeID(Helper.GetCode(sParts[3]));
             // Month and year are read from the dropdowns again; these are locked while results
             // show, so they match the master grid the cell came from.
             int iMonth = GenericConversion.ConvertToInt32(ddlMonth.SelectedValue.ToString());
             int iYear = GenericConversion.ConvertToInt32(ddlYear.SelectedValue.ToString());
 
-            vsSUPERVISORAUDITDataSet = InformationManager.GetSUPERVISORAUDITReportDetail(sOfficeCode, iEmployeeID, iThresHold, iMonth, iYear);
+            vsSUPERVISORAUDITDataSet = InformationManager.GetSUPERVISORAUDITReportDetail(sOfficeCode, employeeID, iDay, iMonth, iYear);
             if (vsSUPERVISORAUDITDataSet != null && vsSUPERVISORAUDITDataSet.Tables.Count > 0 && vsSUPERVISORAUDITDataSet.Tables[0].Rows.Count > 0)
             {
                 grdSUPERVISORAUDIT.DataSource = vsSUPERVISORAUDITDataSet;
