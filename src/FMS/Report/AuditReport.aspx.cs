@@ -375,7 +375,6 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
     {
         try
         {
-            string strCode = Helper.GetCode(txtOfficeName.Text);
             LinkButton btn = sender as LinkButton;
             // Each row's link button carries the audit id in CommandArgument. That id is kept in
             // ViewState together with the details.
@@ -514,7 +513,7 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
             MessageBox.Show(Message.MessageType.Error, Ex.Message);
         }
     }
-    //grdVIRTUALaUDIT
+    //grdVIRTUALAUDIT
 
     protected void grdVIRTUALAUDIT_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
@@ -581,7 +580,7 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
         try
         {
             LinkButton btn = sender as LinkButton;
-            string strVideoPath = btn.CommandArgument.ToString();
+            string strVideoPath = btn.CommandArgument;
             if (string.IsNullOrEmpty(strVideoPath))
             {
                 MessageBox.Show(Message.MessageType.Error, "No Video found!");
@@ -592,10 +591,10 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
             // The stored path has its first character dropped before it is joined to the host. A
             // value of "~/a/b.mp4" becomes "/a/b.mp4". Only empty values are stopped above, so a
             // one-character value leaves an empty path.
-            string strpath = strVideoPath.Remove(0, 1);
+            string strRelativePath = strVideoPath.Remove(0, 1);
             // The address always uses http and the authority of the current request, which
             // includes any non-default port.
-            string strPath = "http://" + authority + strpath;
+            string strPath = "http://" + authority + strRelativePath;
             if (!string.IsNullOrEmpty(strPath))
             {
                 string extension = System.IO.Path.GetExtension(strPath);
@@ -648,7 +647,7 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
         try
         {
             LinkButton btn = sender as LinkButton;
-            string strVideoPath = btn.CommandArgument.ToString();
+            string strVideoPath = btn.CommandArgument;
             if (string.IsNullOrEmpty(strVideoPath))
             {
                 MessageBox.Show(Message.MessageType.Error, "No Video found!");
@@ -656,8 +655,8 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
             }
 
             string authority = System.Web.HttpContext.Current.Request.Url.Authority;
-            string strpath = strVideoPath.Remove(0, 1);
-            string strPath = "http://" + authority + strpath;
+            string strRelativePath = strVideoPath.Remove(0, 1);
+            string strPath = "http://" + authority + strRelativePath;
             if (!string.IsNullOrEmpty(strPath))
             {
                 // This sends the browser to the file address itself instead of embedding it in the
@@ -676,7 +675,7 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
         try
         {
             LinkButton btn = sender as LinkButton;
-            string strImagePath = btn.CommandArgument.ToString();
+            string strImagePath = btn.CommandArgument;
             if (string.IsNullOrEmpty(strImagePath))
             {
                 MessageBox.Show(Message.MessageType.Error, "No Image found!");
@@ -684,12 +683,11 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
             }
 
             string authority = System.Web.HttpContext.Current.Request.Url.Authority;
-            string strpath = strImagePath.Remove(0, 1);
-            string strPath = "http://" + authority + strpath;
+            string strRelativePath = strImagePath.Remove(0, 1);
+            string strPath = "http://" + authority + strRelativePath;
             
             if (!string.IsNullOrEmpty(strPath))
             {
-                string extension = System.IO.Path.GetExtension(strPath);
                 Literal ltrlCode = new Literal();
 
                 // The image is shown at a fixed 320 by 240 size, the same size as the video
@@ -708,7 +706,7 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
         try
         {
             LinkButton btn = sender as LinkButton;
-            string strImagePath = btn.CommandArgument.ToString();
+            string strImagePath = btn.CommandArgument;
             if (string.IsNullOrEmpty(strImagePath))
             {
                 MessageBox.Show(Message.MessageType.Error, "No Image found!");
@@ -716,8 +714,8 @@ public partial class FMS_Report_AuditReport : System.Web.UI.Page
             }
             
             string authority = System.Web.HttpContext.Current.Request.Url.Authority;
-            string strpath = strImagePath.Remove(0, 1);
-            string strPath = "http://" + authority + strpath;
+            string strRelativePath = strImagePath.Remove(0, 1);
+            string strPath = "http://" + authority + strRelativePath;
             if (!string.IsNullOrEmpty(strPath))
             {
                 Response.Redirect(strPath); 

@@ -375,8 +375,8 @@ public partial class FMS_Report_SupervisorAuditReport : System.Web.UI.Page
             // The office code is taken from the text box text by Helper.GetCode, so the text must
             // carry the code in the form that helper expects.
             string sOfficeCode = Helper.GetCode(txtOfficeName.Text);
-            int iMonth = GenericConversion.ConvertToInt32(ddlMonth.SelectedValue.ToString());
-            int iYear = GenericConversion.ConvertToInt32(ddlYear.SelectedValue.ToString());
+            int iMonth = GenericConversion.ConvertToInt32(ddlMonth.SelectedValue);
+            int iYear = GenericConversion.ConvertToInt32(ddlYear.SelectedValue);
             vsMasterDataSet = InformationManager.GetSupervisorAudit(sOfficeCode, iMonth, iYear);
             // Export shows only when the first table has at least one row; a null result, no
             // tables or no rows clear the grid and reopen the inputs.
@@ -418,8 +418,8 @@ public partial class FMS_Report_SupervisorAuditReport : System.Web.UI.Page
             Guid employeeID = PKMaster.GetEmployeeID(Helper.GetCode(sParts[3]));
             // Month and year are read from the dropdowns again; these are locked while results
             // show, so they match the master grid the cell came from.
-            int iMonth = GenericConversion.ConvertToInt32(ddlMonth.SelectedValue.ToString());
-            int iYear = GenericConversion.ConvertToInt32(ddlYear.SelectedValue.ToString());
+            int iMonth = GenericConversion.ConvertToInt32(ddlMonth.SelectedValue);
+            int iYear = GenericConversion.ConvertToInt32(ddlYear.SelectedValue);
 
             vsSUPERVISORAUDITDataSet = InformationManager.GetSUPERVISORAUDITReportDetail(sOfficeCode, employeeID, iDay, iMonth, iYear);
             if (vsSUPERVISORAUDITDataSet != null && vsSUPERVISORAUDITDataSet.Tables.Count > 0 && vsSUPERVISORAUDITDataSet.Tables[0].Rows.Count > 0)
@@ -468,18 +468,17 @@ public partial class FMS_Report_SupervisorAuditReport : System.Web.UI.Page
         {
             LinkButton lbtnDocumentPath = sender as LinkButton;
 
-            string sVideoName = lbtnDocumentPath.CommandArgument.ToString();
+            string sVideoPath = lbtnDocumentPath.CommandArgument;
 
-            if (string.IsNullOrEmpty(sVideoName))
+            if (string.IsNullOrEmpty(sVideoPath))
             {
                 MessageBox.Show(Message.MessageType.Error, "No Video found!");
                 return;
             }
-            string sHttpWebPath = Request.Url.Authority.ToString();
+            string sAuthority = Request.Url.Authority;
 
-            string newPath = string.Empty;
-            string sData = sVideoName.Remove(0, 1);
-            newPath = "http://" + sHttpWebPath + sData;
+            string sRelativePath = sVideoPath.Remove(0, 1);
+            string newPath = "http://" + sAuthority + sRelativePath;
 
             if (!string.IsNullOrEmpty(newPath))
             {
@@ -536,16 +535,15 @@ public partial class FMS_Report_SupervisorAuditReport : System.Web.UI.Page
         try
         {
             LinkButton lbtnDocumentPath = sender as LinkButton;
-            string sVideoName = lbtnDocumentPath.CommandArgument.ToString();
-            if (string.IsNullOrEmpty(sVideoName))
+            string sVideoPath = lbtnDocumentPath.CommandArgument;
+            if (string.IsNullOrEmpty(sVideoPath))
             {
                 MessageBox.Show(Message.MessageType.Error, "No Video found!");
                 return;
             }
-            string sHttpWebPath = Request.Url.Authority.ToString();
-            string newPath = string.Empty;
-            string sData = sVideoName.Remove(0, 1);
-            newPath = "http://" + sHttpWebPath + sData;
+            string sAuthority = Request.Url.Authority;
+            string sRelativePath = sVideoPath.Remove(0, 1);
+            string newPath = "http://" + sAuthority + sRelativePath;
             if (!string.IsNullOrEmpty(newPath))
             {
                 // Response.Redirect ends the request with a ThreadAbortException; inside this try
@@ -565,21 +563,19 @@ public partial class FMS_Report_SupervisorAuditReport : System.Web.UI.Page
         try
         {
             LinkButton lbtnDocumentPath = sender as LinkButton;
-            string sImageName = lbtnDocumentPath.CommandArgument.ToString();
-            if (string.IsNullOrEmpty(sImageName))
+            string sImagePath = lbtnDocumentPath.CommandArgument;
+            if (string.IsNullOrEmpty(sImagePath))
             {
                 MessageBox.Show(Message.MessageType.Error, "No Image found!");
                 return;
             }
-            string sHttpWebPath = Request.Url.Authority.ToString();
-            string sNewPath = string.Empty;
+            string sAuthority = Request.Url.Authority;
             // As with videos, the stored path is expected to begin with one character to drop,
             // such as "~", ahead of a "/"-rooted path.
-            string sData = sImageName.Remove(0, 1);
-            sNewPath = "http://" + sHttpWebPath + sData;
+            string sRelativePath = sImagePath.Remove(0, 1);
+            string sNewPath = "http://" + sAuthority + sRelativePath;
             if (!string.IsNullOrEmpty(sNewPath))
             {
-                string extn = System.IO.Path.GetExtension(sNewPath);
                 Literal lit = new Literal();
                 lit.Text = "<image src='" + HttpUtility.HtmlAttributeEncode(sNewPath) + "' width='320' height='240' />";
                 pnl.Controls.Add(lit);
@@ -601,16 +597,15 @@ public partial class FMS_Report_SupervisorAuditReport : System.Web.UI.Page
         try
         {
             LinkButton lbtnDocumentPath = sender as LinkButton;
-            string sImageName = lbtnDocumentPath.CommandArgument.ToString();
-            if (string.IsNullOrEmpty(sImageName))
+            string sImagePath = lbtnDocumentPath.CommandArgument;
+            if (string.IsNullOrEmpty(sImagePath))
             {
                 MessageBox.Show(Message.MessageType.Error, "No Image found!");
                 return;
             }
-            string sHttpWebPath = Request.Url.Authority.ToString();
-            string sNewPath = string.Empty;
-            string sData = sImageName.Remove(0, 1);
-            sNewPath = "http://" + sHttpWebPath + sData;
+            string sAuthority = Request.Url.Authority;
+            string sRelativePath = sImagePath.Remove(0, 1);
+            string sNewPath = "http://" + sAuthority + sRelativePath;
             if (!string.IsNullOrEmpty(sNewPath))
             {
                 Response.Redirect(sNewPath);
