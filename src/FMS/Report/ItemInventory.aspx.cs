@@ -121,14 +121,14 @@ public partial class FMS_Report_ItemInventory : System.Web.UI.Page
         {
             if (vsMasterDataSet != null)
             {
-                DataTable DTClone = vsMasterDataSet.Tables[0].Copy();
-                DTClone.Columns.Add("SL#", typeof(int)).SetOrdinal(0);
-                for (int i = 0; i < DTClone.Rows.Count; i++)
+                DataTable dtCopy = vsMasterDataSet.Tables[0].Copy();
+                dtCopy.Columns.Add("SL#", typeof(int)).SetOrdinal(0);
+                for (int i = 0; i < dtCopy.Rows.Count; i++)
                 {
-                    DTClone.Rows[i]["SL#"] = (i + 1);
+                    dtCopy.Rows[i]["SL#"] = (i + 1);
                 }
 
-                ExportToExcel.ConvertDtToExcel(DTClone, "ItemInventory", "");
+                ExportToExcel.ConvertDtToExcel(dtCopy, "ItemInventory", "");
             }
         }
         catch (Exception ex)

@@ -206,19 +206,19 @@ public partial class FMS_Report_JobSkillAuditReport : System.Web.UI.Page
                 {
                     if (intYearNumber == System.DateTime.Now.Year)
                     {
-                        for (int intRow = (System.DateTime.Now.Day) + 5; intRow < e.Row.Cells.Count; intRow++)
-                            e.Row.Cells[intRow].Visible = false;
+                        for (int intCell = System.DateTime.Now.Day + 5; intCell < e.Row.Cells.Count; intCell++)
+                            e.Row.Cells[intCell].Visible = false;
                     }
                     else
                     {
-                        for (int intRow = intTotalDays + 5; intRow < e.Row.Cells.Count; intRow++)
-                            e.Row.Cells[intRow].Visible = false;
+                        for (int intCell = intTotalDays + 5; intCell < e.Row.Cells.Count; intCell++)
+                            e.Row.Cells[intCell].Visible = false;
                     }
                 }
                 else
                 {
-                    for (int intRow = intTotalDays + 5; intRow < e.Row.Cells.Count; intRow++)
-                        e.Row.Cells[intRow].Visible = false;
+                    for (int intCell = intTotalDays + 5; intCell < e.Row.Cells.Count; intCell++)
+                        e.Row.Cells[intCell].Visible = false;
                 }
 
                
@@ -435,16 +435,16 @@ public partial class FMS_Report_JobSkillAuditReport : System.Web.UI.Page
         {
             if (vsMasterDataSet != null)
             {
-                DataTable DTClone = vsMasterDataSet.Tables[0].Copy();
+                DataTable dtCopy = vsMasterDataSet.Tables[0].Copy();
                 // The serial column goes first and is numbered from 1 in the table's current row
                 // order.
-                DTClone.Columns.Add("SL#", typeof(int)).SetOrdinal(0);
-                for (int i = 0; i < DTClone.Rows.Count; i++)
+                dtCopy.Columns.Add("SL#", typeof(int)).SetOrdinal(0);
+                for (int i = 0; i < dtCopy.Rows.Count; i++)
                 {
-                    DTClone.Rows[i]["SL#"] = (i + 1);
+                    dtCopy.Rows[i]["SL#"] = (i + 1);
                 }
 
-                ExportToExcel.ConvertDtToExcel(DTClone, "JobSkillAuditReport", "");
+                ExportToExcel.ConvertDtToExcel(dtCopy, "JobSkillAuditReport", "");
             }
         }
         catch (Exception ex)

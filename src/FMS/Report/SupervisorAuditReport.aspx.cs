@@ -155,7 +155,7 @@ public partial class FMS_Report_SupervisorAuditReport : System.Web.UI.Page
             // Year 1900 is only a carrier for the month name; the day and year never reach the
             // list item, whose value is the month number 1 to 12.
             DateTime dtMonth = new DateTime(1900, i, 1);
-            ddlMonth.Items.Add(new ListItem(dtMonth.ToString("MMMM"), (i.ToString())));
+            ddlMonth.Items.Add(new ListItem(dtMonth.ToString("MMMM"), i.ToString()));
         }
         ddlMonth.SelectedValue = DateTime.Today.Month.ToString();
     }
