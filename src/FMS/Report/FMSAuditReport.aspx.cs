@@ -447,8 +447,8 @@ public class FMS_Report_FMSAuditReport : System.Web.UI.Page
         {
             LinkButton lbtn = sender as LinkButton;
             // CommandArgument must hold at least four parts, in the form
-            // date|officeType|office|employee. Fewer parts cause an IndexOutOfRangeException, which is
-            // caught below. The date part is read but never used.
+            // date|officeType|office|employee. Fewer parts cause an IndexOutOfRangeException, which
+            // is caught below. The date part is read but never used.
             string[] Arg = lbtn.CommandArgument.Split('|');
 
             string Date = Arg[0];
